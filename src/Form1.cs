@@ -96,6 +96,7 @@ namespace TreeXtractor
 
             // mainData must be filled before the LCD and the labels read it.
             structDataFill(e);
+            lcd.rpmLCD_height = mainData.max_shifter_range * 100;
             lcd.updateLcd();
 
             speedSet(mainData.speed);

@@ -17,7 +17,8 @@ namespace TreeXtractor
         /// </summary>
         public static string gearLcd = "G";
         /// <summary>
-        /// rpmLCD_height is never set in the shown code, so the gear is always drawn in white.
+        /// Form1 sets rpmLCD_height to the shift indicator in percent on each telemetry update, so
+        /// the gear is drawn in red past 85 and in white below.
         /// </summary>
         public double rpmLCD_height = 0.00, rpmLCD = 0.00;
 

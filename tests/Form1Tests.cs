@@ -93,6 +93,13 @@ namespace TreeXtractor.Tests
         }
 
         [Fact]
+        public void LcdGearTakesTheShiftIndicatorInPercent()
+        {
+            var lcd = typeof(Form1).GetField("lcd", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal(new[] { 90.0, 50.0 }, Feed(form => Math.Round(((UsbLcdDraw)lcd.GetValue(form)).rpmLCD_height, 3), "ShiftIndicatorPct=0.9", "ShiftIndicatorPct=0.5"));
+        }
+
+        [Fact]
         public void DraggingGearLabelMovesTheWindow()
         {
             using (Form1 form = Start())
