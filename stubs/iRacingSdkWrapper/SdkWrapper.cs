@@ -30,7 +30,7 @@ namespace iRacingSdkWrapper
         public void Start()
         {
             string path = Environment.GetEnvironmentVariable("IRSDK_TELEMETRY");
-            if (running || string.IsNullOrEmpty(path) || !File.Exists(path))
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 return;
             }

@@ -18,10 +18,6 @@ namespace iRacingSdkWrapper
             foreach (string pair in sample.Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
             {
                 int equals = pair.IndexOf('=');
-                if (equals < 1)
-                {
-                    throw new FormatException("Telemetry sample pair is not NAME=VALUE: " + pair);
-                }
                 values[pair.Substring(0, equals)] = pair.Substring(equals + 1);
             }
 
