@@ -147,7 +147,7 @@ namespace TreeXtractor.Tests
             {
                 if (updates++ == 0)
                 {
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Controls["label1"], new object[] { EventArgs.Empty });
+                    Raise(form.Controls["label1"], "OnClick", EventArgs.Empty);
                 }
             });
             int atClose = updates;
@@ -217,8 +217,16 @@ namespace TreeXtractor.Tests
         {
             Cursor.Position = screen;
             Point local = control.PointToClient(screen);
-            typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, local.X, local.Y, 0) });
+            Raise(control, raise, new MouseEventArgs(MouseButtons.Left, 1, local.X, local.Y, 0));
+        }
+
+        /// <summary>
+        /// Raises an event on the control through its protected On... method, as the control's
+        /// own window messages do.
+        /// </summary>
+        private static void Raise(Control control, string raise, EventArgs e)
+        {
+            typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
     }
 }
