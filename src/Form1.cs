@@ -167,6 +167,7 @@ namespace TreeXtractor
             Pen p = new Pen(Color.White, 2);
             e.Graphics.DrawRectangle(p, new Rectangle(172, 58, 135, 135));
             e.Graphics.DrawRectangle(p, new Rectangle(187,205,106,58));
+            p.Dispose();
         }
 
 
@@ -288,11 +289,11 @@ namespace TreeXtractor
         private string formatMinuteString(double seconds)
         {
             // For example, 83.456 s gives minutes 1.39, which is cut to 1, and rest 23.456, so the
-            // result is "1:23.456".
+            // result is "1:23.456". The seconds keep two digits, so 63.5 s gives "1:03.500".
             var hours = 0;
             var minutes = seconds / 60;
             var restOfSeconds = seconds % 60;
-            return string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}:{1:0.000}", (int)minutes, restOfSeconds);
+            return string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}:{1:00.000}", (int)minutes, restOfSeconds);
         }
 
 
@@ -348,11 +349,16 @@ namespace TreeXtractor
 
         private void label1_Click(object sender, EventArgs e)
         {
-            // Telemetry is stopped before closing, so that no more updates reach controls that are
-            // being disposed.
-            wrapper.Stop();
             this.Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // However the window closes, telemetry is stopped before the form is disposed, so that
+            // no more updates reach its controls, and the LCD is closed.
+            wrapper.Stop();
             lcd.closeDisplay();
+            base.OnFormClosed(e);
         }
 
         private void Form1_Click(object sender, EventArgs e)

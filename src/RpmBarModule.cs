@@ -44,8 +44,8 @@ namespace TreeXtractor
 
 
         /// <summary>
-        /// rpm_local is expected as a percentage from 0 to 100. It is scaled by 2.2, so 100 gives a
-        /// 220 px bar.
+        /// rpm_local is expected as a percentage from 0 to 100. It is scaled by 2.08, so 100 fills
+        /// the 208 px inside the frame.
         /// </summary>
         public void setRpmScaled(int rpm_local)
         {
@@ -122,8 +122,8 @@ namespace TreeXtractor
         /// <param name="e"></param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            // For example, rpmScaled 50 gives barSize 110, so the fill runs from y=100 to y=210.
-            int barSize = (int)(2.2 * rpmScaled);
+            // For example, rpmScaled 50 gives barSize 104, so the fill runs from y=106 to y=210.
+            int barSize = (int)(2.08 * rpmScaled);
             e.Graphics.DrawRectangle(p, new Rectangle(1, 1, 50, 210));
             Rectangle rect = new Rectangle(2, 210 - barSize, 48, barSize);    //Rectangle(x, y, width, height)
             e.Graphics.FillRectangle(sb, rect);

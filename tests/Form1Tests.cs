@@ -72,14 +72,14 @@ namespace TreeXtractor.Tests
         [Fact]
         public void BestLapOfTheDriversCar()
         {
-            Assert.Equal(new[] { "1:23.456", "-:--:----" },
-                Feed(form => form.Controls["time_lap"].Text, "DriverCarIdx=2 CarIdxF2Time=61,0,83.456", "DriverCarIdx=2 CarIdxF2Time=61,0,0"));
+            Assert.Equal(new[] { "1:23.456", "1:03.500", "-:--:----" },
+                Feed(form => form.Controls["time_lap"].Text, "DriverCarIdx=2 CarIdxF2Time=61,0,83.456", "DriverCarIdx=2 CarIdxF2Time=61,0,63.5", "DriverCarIdx=2 CarIdxF2Time=61,0,0"));
         }
 
         [Fact]
         public void RpmBarHeightFollowsShiftIndicator()
         {
-            // At 0.5 the bar is 2.2 * 50 = 110 px high, from y 100 to 209.
+            // At 0.5 the bar is 2.08 * 50 = 104 px high, from y 106 to 209.
             var rows = Feed(form =>
             {
                 using (var bitmap = new Bitmap(55, 215))
@@ -89,7 +89,7 @@ namespace TreeXtractor.Tests
                     return Enumerable.Range(0, 215).Where(y => bitmap.GetPixel(25, y).ToArgb() == Color.Red.ToArgb()).ToArray();
                 }
             }, "ShiftIndicatorPct=0.5").Single();
-            Assert.Equal(Enumerable.Range(100, 110), rows);
+            Assert.Equal(Enumerable.Range(106, 104), rows);
         }
 
         [Fact]
