@@ -101,7 +101,7 @@ namespace TreeXtractor
 
             speedSet(mainData.speed);
             // A shift warning shows above 85, in percent. It compares with max_shifter_range*100.
-            rpmSet(mainData.rpm, (double)mainData.max_shifter_range, 85);
+            rpmSet(mainData.rpm, mainData.max_shifter_range, 85);
             gearSet(mainData.gear);
             pitSet();  //pit out or not
 
@@ -112,7 +112,7 @@ namespace TreeXtractor
             }
             else
             {
-                time_lap.Text = formatMinuteString((double)mainData.best_lap[mainData.myId]);
+                time_lap.Text = formatMinuteString(mainData.best_lap[mainData.myId]);
             }
         }
 
@@ -125,9 +125,9 @@ namespace TreeXtractor
         {
             mainData.myId = wrapper.DriverId;
             // The sim's speed is in m/s. For example, 25 m/s gives 90 km/h.
-            mainData.speed = (double)e.TelemetryInfo.Speed.Value * 3.6; //*3.6 to get kmh.
-            mainData.rpm = (double)e.TelemetryInfo.RPM.Value;
-            mainData.max_shifter_range = (double)e.TelemetryInfo.ShiftIndicatorPct.Value;
+            mainData.speed = e.TelemetryInfo.Speed.Value * 3.6; //*3.6 to get kmh.
+            mainData.rpm = e.TelemetryInfo.RPM.Value;
+            mainData.max_shifter_range = e.TelemetryInfo.ShiftIndicatorPct.Value;
             mainData.gear = e.TelemetryInfo.Gear.Value;
 
             // These are the sim's arrays indexed by car. Lap and pit state for this driver are
