@@ -85,8 +85,7 @@ namespace TreeXtractor
         //mouse move
         public void Module_Move(object sender, EventArgs e)
         {
-            int spm = 0, spl = 0, tempC = 0;
-            tempC = MousePosition.X - Location.X;
+            int spm = 0, spl = 0;
 
             if (mouse_in_use)
             {

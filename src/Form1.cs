@@ -290,7 +290,6 @@ namespace TreeXtractor
         {
             // For example, 83.456 s gives minutes 1.39, which is cut to 1, and rest 23.456, so the
             // result is "1:23.456". The seconds keep two digits, so 63.5 s gives "1:03.500".
-            var hours = 0;
             var minutes = seconds / 60;
             var restOfSeconds = seconds % 60;
             return string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}:{1:00.000}", (int)minutes, restOfSeconds);
@@ -304,26 +303,25 @@ namespace TreeXtractor
         /// <returns></returns>
         private string formatHoursString(double seconds)
         {
-            var hours = 0;
+            var hours = 0.0;
             var minutes = 0.0;
-            var lastSeconds = 0.0;
 
             // For example, 3725 s gives an hours part of 1 and 125 s left, which shows as
             // "1:02:5.0".
             if (seconds > 3600)
             {              
-                lastSeconds = (int)(seconds / 3600);
-                seconds -= lastSeconds * 3600;
+                hours = (int)(seconds / 3600);
+                seconds -= hours * 3600;
             }
             else
             {
-                lastSeconds = 0;
+                hours = 0;
             }
 
             minutes = seconds / 60;
             var restOfSeconds = seconds % 60;
 
-            return string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}:{1:00}:{2:0.0}", (int)lastSeconds, (int)minutes, restOfSeconds);
+            return string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}:{1:00}:{2:0.0}", (int)hours, (int)minutes, restOfSeconds);
         }
 
 

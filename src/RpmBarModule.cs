@@ -86,8 +86,7 @@ namespace TreeXtractor
         //method start when the mouse moves
         public void RpmBarModule_Move(object sender, EventArgs e)
         {
-            int spm = 0, spl = 0, tempC = 0;
-            tempC = MousePosition.X - Location.X;
+            int spm = 0, spl = 0;
 
             if (mouse_in_use)
             {
