@@ -85,18 +85,18 @@ namespace TreeXtractor
         //mouse move
         public void Module_Move(object sender, EventArgs e)
         {
-            int spm = 0, spl = 0;
+            int newX = 0, newY = 0;
 
             if (mouse_in_use)
             {
-                spm = MousePosition.X - mouse_x;
-                spl = MousePosition.Y - mouse_y;
+                newX = MousePosition.X - mouse_x;
+                newY = MousePosition.Y - mouse_y;
 
                 // The panel must stay strictly inside the frame, with offsetFix pixels of margin.
                 // Positions of 0 or less are refused.
-                if ((((spm + larghezza) < (mainFrameLarghezza - offsetFix)) && ((spl + altezza) < (mainFrameAltezza - offsetFix))) && (spm > 0 && spl > 0))
+                if ((((newX + larghezza) < (mainFrameLarghezza - offsetFix)) && ((newY + altezza) < (mainFrameAltezza - offsetFix))) && (newX > 0 && newY > 0))
                 {
-                    Location = new Point(spm, spl);
+                    Location = new Point(newX, newY);
                 }
                 else
                 {

@@ -364,14 +364,14 @@ namespace TreeXtractor
 
         }
 
-        int a = 0, b = 0;
+        int grabOffsetX = 0, grabOffsetY = 0;
         private void gear_label_MouseMove(object sender, MouseEventArgs e)
         {
             if (mouseInUse)
             {
                 // Dragging the gear label moves the whole borderless window, keeping the grab
-                // offset a,b.
-                this.SetDesktopLocation(MousePosition.X - a, MousePosition.Y - b);
+                // offset.
+                this.SetDesktopLocation(MousePosition.X - grabOffsetX, MousePosition.Y - grabOffsetY);
             }
         }
         private void gear_label_MouseDown(object sender, MouseEventArgs e)
@@ -379,8 +379,8 @@ namespace TreeXtractor
             mouseInUse = true;
             mouseX = MousePosition.X;
             mouseY = MousePosition.Y;
-            a = mouseX - DesktopLocation.X;
-            b = mouseY - DesktopLocation.Y;
+            grabOffsetX = mouseX - DesktopLocation.X;
+            grabOffsetY = mouseY - DesktopLocation.Y;
         }
 
         private void gear_label_MouseUp(object sender, MouseEventArgs e)

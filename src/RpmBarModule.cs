@@ -86,18 +86,18 @@ namespace TreeXtractor
         //method start when the mouse moves
         public void RpmBarModule_Move(object sender, EventArgs e)
         {
-            int spm = 0, spl = 0;
+            int newX = 0, newY = 0;
 
             if (mouse_in_use)
             {
-                spm = MousePosition.X - mouse_x;
-                spl = MousePosition.Y - mouse_y;
+                newX = MousePosition.X - mouse_x;
+                newY = MousePosition.Y - mouse_y;
 
                 // The new position must be inside 480x272, minus the 2 px margin, and strictly
                 // positive. Otherwise the drag stops.
-                if ((((spm + larghezza) < (mainFrameLarghezza - offsetFix)) && ((spl + altezza) < (mainFrameAltezza - offsetFix))) && (spm > 0 && spl > 0))
+                if ((((newX + larghezza) < (mainFrameLarghezza - offsetFix)) && ((newY + altezza) < (mainFrameAltezza - offsetFix))) && (newX > 0 && newY > 0))
                 {
-                    Location = new Point(spm, spl);
+                    Location = new Point(newX, newY);
                 }
                 else
                 {
