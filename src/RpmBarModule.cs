@@ -10,10 +10,9 @@ namespace TreeXtractor
     class RpmBarModule : Panel
     {
         /// <summary>
-        /// The frame is hard-coded as 480x272, the same as Form1's default frame size and the LCD
-        /// resolution.
+        /// The frame is Form1's frame size, 480x272, the same as the LCD resolution.
         /// </summary>
-        public int offsetFix = 2, mainFrameLarghezza = 480, mainFrameAltezza = 272,  //altezza e larghezza schermo principale
+        public int offsetFix = 2, mainFrameLarghezza = Form1.larghezzaFrame, mainFrameAltezza = Form1.altezzaFrame,  //altezza e larghezza schermo principale
             larghezza = 55, altezza = 215,    //altezza e larghezza modulo
             mouse_x = 0, mouse_y = 0, 
             rpmScaled = 0;
